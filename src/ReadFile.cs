@@ -1,0 +1,160 @@
+using com.ms.vjsharp.cor;
+using com.ms.vjsharp.lang;
+using java.io;
+using java.lang;
+
+public class ReadFile
+{
+  /// <summary>
+  /// Returns true only if the file can be opened for reading; the reader is never closed, so its
+  /// handle stays open until finalization.
+  /// </summary>
+  public static bool fileExists(string fileName)
+  {
+    try
+    {
+      BufferedReader bufferedReader = new BufferedReader((Reader) new FileReader(fileName));
+    }
+    catch (IOException ex)
+    {
+      return false;
+    }
+    return true;
+  }
+
+  /// <summary>
+  /// Returns one element per line with line terminators stripped, an empty Vector for an empty
+  /// file, and null if the file cannot be opened or read.
+  /// </summary>
+  public static java.util.Vector readFile(string fileName)
+  {
+    try
+    {
+      java.util.Vector vector = new java.util.Vector();
+      BufferedReader bufferedReader = new BufferedReader((Reader) new FileReader(fileName));
+      while (true)
+      {
+        string line = bufferedReader.readLine();
+        if (line == null)
+          break;
+        vector.addElement((object) line);
+      }
+      return vector;
+    }
+    catch (IOException ex)
+    {
+      return (java.util.Vector) null;
+    }
+  }
+
+  public static string readFileToString(string fileName)
+  {
+    try
+    {
+      // Lines are joined with no separator, so a file holding "ab" and "cd" yields "abcd".
+      string source = "";
+      BufferedReader bufferedReader = new BufferedReader((Reader) new FileReader(fileName));
+      while (true)
+      {
+        string str = bufferedReader.readLine();
+        if (str != null)
+          source = new StringBuffer().append(source).append(str).ToString();
+        else
+          break;
+      }
+      return source;
+    }
+    catch (IOException ex)
+    {
+      return (string) null;
+    }
+  }
+
+  /// <summary>
+  /// Reads at most numOfLines lines; zero or a negative count returns an empty string without
+  /// reading.
+  /// </summary>
+  public static string readFileToString(string fileName, int numOfLines)
+  {
+    try
+    {
+      int num = 0;
+      string source = "";
+      BufferedReader bufferedReader = new BufferedReader((Reader) new FileReader(fileName));
+      // The counter is incremented before the test, so numOfLines 3 runs the body for num 1, 2 and
+      // 3.
+      while ((num = num + 1) <= numOfLines)
+      {
+        string str = bufferedReader.readLine();
+        if (str != null)
+          source = new StringBuffer().append(source).append(str).ToString();
+        else
+          break;
+      }
+      return source;
+    }
+    catch (IOException ex)
+    {
+      return (string) null;
+    }
+  }
+
+  /// <summary>
+  /// Drops only lines that are exactly empty; lines holding just spaces or tabs are kept.
+  /// </summary>
+  public static java.util.Vector readFileNoBlanks(string fileName)
+  {
+    try
+    {
+      java.util.Vector vector = new java.util.Vector();
+      BufferedReader bufferedReader = new BufferedReader((Reader) new FileReader(fileName));
+      while (true)
+      {
+        string source = bufferedReader.readLine();
+        if (source == null)
+          break;
+        if (!StringImpl.equals(source, (object) ""))
+          vector.addElement((object) source);
+      }
+      return vector;
+    }
+    catch (IOException ex)
+    {
+      return (java.util.Vector) null;
+    }
+  }
+
+  /// <summary>
+  /// Returns 0 both for an empty file and for one that cannot be opened, so the two cases are
+  /// indistinguishable.
+  /// </summary>
+  public static int countFileLines(string fileName)
+  {
+    try
+    {
+      int num = 0;
+      BufferedReader bufferedReader = new BufferedReader((Reader) new FileReader(fileName));
+      while (bufferedReader.readLine() != null)
+        ++num;
+      return num;
+    }
+    catch (IOException ex)
+    {
+      return 0;
+    }
+  }
+
+  [JavaFlags(4227076)]
+  [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+  public virtual object MemberwiseClone()
+  {
+    ObjectImpl.clone((object) this);
+    return base.MemberwiseClone();
+  }
+
+  [JavaFlags(4227073)]
+  public override string ToString()
+  {
+    return ObjectImpl.jloToString((object) this);
+  }
+}

@@ -1,0 +1,76 @@
+using com.ms.vjsharp.cor;
+using com.ms.vjsharp.lang;
+using java.io;
+using java.util.zip;
+
+public class ZipReader
+{
+  private static FileInputStream fis;
+  private static ZipInputStream zip;
+
+  /// <summary>
+  /// Shares static streams, so concurrent calls interfere, and the input stays open until close is
+  /// called.
+  /// </summary>
+  [JavaThrownExceptions("1;java/lang/Exception;")]
+  public static void readZip(string fileName, string targetDir)
+  {
+    ZipReader.fis = new FileInputStream(fileName);
+    ZipReader.zip = new ZipInputStream((InputStream) ZipReader.fis);
+    while (true)
+    {
+      // The entry size is taken from the central directory via ZipFile, because ZipInputStream may
+      // report -1 for entries whose size follows their data.
+      ZipFile zipFile = new ZipFile(fileName);
+      ZipEntry nextEntry = ZipReader.zip.getNextEntry();
+      if ((object) nextEntry == null)
+        break;
+      string name = nextEntry.getName();
+      File file = new File(name);
+      // Entries whose canonical path falls outside the current directory are skipped, including
+      // names with "..".
+      if (!ZipReader.isInsideWorkingDirectory(file))
+      {
+        ZipReader.zip.closeEntry();
+        continue;
+      }
+      int length = (int) zipFile.getEntry(name).getSize();
+      sbyte[] numArray = new sbyte[length];
+      // A single read may return fewer than length bytes, yet length bytes are always written.
+      int num = ZipReader.zip.read(numArray, 0, length);
+      FileOutputStream fileOutputStream = new FileOutputStream(file);
+      fileOutputStream.write(numArray, 0, length);
+      ((OutputStream) fileOutputStream).close();
+      ZipReader.zip.closeEntry();
+    }
+  }
+
+  private static bool isInsideWorkingDirectory(File file)
+  {
+    string basePath = new File(".").getCanonicalPath();
+    // The trailing separator stops a sibling such as "/work2" from passing as inside "/work".
+    if (!basePath.EndsWith(File.separator))
+      basePath = basePath + File.separator;
+    return file.getCanonicalPath().StartsWith(basePath);
+  }
+
+  [JavaThrownExceptions("1;java/lang/Exception;")]
+  public static void close()
+  {
+    ZipReader.zip.close();
+  }
+
+  [JavaFlags(4227076)]
+  [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+  public virtual object MemberwiseClone()
+  {
+    ObjectImpl.clone((object) this);
+    return base.MemberwiseClone();
+  }
+
+  [JavaFlags(4227073)]
+  public override string ToString()
+  {
+    return ObjectImpl.jloToString((object) this);
+  }
+}

@@ -1,0 +1,68 @@
+using com.ms.vjsharp.cor;
+using com.ms.vjsharp.lang;
+using java.io;
+using java.util.zip;
+
+public class ZipWriter
+{
+  private static BufferedInputStream sourceStream;
+  private static FileInputStream fis;
+  private static ZipOutputStream targetStream;
+  [JavaFlags(24)]
+  public const int DATA_BLOCK_SIZE = 2048;
+
+  /// <summary>
+  /// Must be called before addElement; it replaces the static target stream, so only one archive
+  /// can be written at a time.
+  /// </summary>
+  [JavaThrownExceptions("1;java/lang/Exception;")]
+  public static void makeZip(string archiveFileName)
+  {
+    ZipWriter.targetStream = new ZipOutputStream((OutputStream) new FileOutputStream(archiveFileName));
+    // Method 8 is DEFLATED, letting entries be written without knowing their size or CRC in
+    // advance.
+    ZipWriter.targetStream.setMethod(8);
+  }
+
+  [JavaThrownExceptions("1;java/lang/Exception;")]
+  public static void addElement(string elementName, string filePath)
+  {
+    // Paths that are missing or are folders are skipped silently, so no folder entries are ever
+    // written.
+    if (!new File(filePath).isFile())
+      return;
+    ZipWriter.fis = new FileInputStream(filePath);
+    ZipWriter.sourceStream = new BufferedInputStream((InputStream) ZipWriter.fis);
+    ZipEntry zipEntry = new ZipEntry(elementName);
+    ZipWriter.targetStream.putNextEntry(zipEntry);
+    sbyte[] numArray = new sbyte[2048];
+    int num;
+    while ((num = ZipWriter.sourceStream.read(numArray, 0, 2048)) != -1)
+      ((OutputStream) ZipWriter.targetStream).write(numArray, 0, num);
+    ((OutputStream) ZipWriter.targetStream).flush();
+    // Closing the entry writes its size and CRC; the archive stays incomplete until close is
+    // called.
+    ZipWriter.targetStream.closeEntry();
+    ((InputStream) ZipWriter.sourceStream).close();
+  }
+
+  [JavaThrownExceptions("1;java/lang/Exception;")]
+  public static void close()
+  {
+    ((OutputStream) ZipWriter.targetStream).close();
+  }
+
+  [JavaFlags(4227076)]
+  [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+  public virtual object MemberwiseClone()
+  {
+    ObjectImpl.clone((object) this);
+    return base.MemberwiseClone();
+  }
+
+  [JavaFlags(4227073)]
+  public override string ToString()
+  {
+    return ObjectImpl.jloToString((object) this);
+  }
+}

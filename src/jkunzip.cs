@@ -1,0 +1,199 @@
+using com.ms.vjsharp.cor;
+using com.ms.vjsharp.lang;
+using com.ms.vjsharp.util;
+using java.io;
+using java.lang;
+using java.util.zip;
+
+public class jkunzip
+{
+  [JavaFlags(4)]
+  public string zipFileName;
+  [JavaFlags(4)]
+  public bool showListingFlag;
+  [JavaFlags(20)]
+  public readonly int DATA_BLOCK_SIZE;
+
+  /// <summary>
+  /// Exits with status 1 after printing usage if no zip file name was parsed.
+  /// </summary>
+  public jkunzip(string[] args)
+  {
+    this.showListingFlag = false;
+    this.DATA_BLOCK_SIZE = 2048;
+    this.parseCommandLineArgs(args);
+    if (!(this.zipFileName == null))
+      return;
+    java.lang.System.@out.println(this.getUsageString());
+    java.lang.System.exit(1);
+  }
+
+  [JavaFlags(4)]
+  public virtual void parseCommandLineArgs(string[] args)
+  {
+    int length = args.Length;
+    // With two or more arguments the second is always taken as the file name and listing is
+    // switched on, whatever the first argument holds; extra arguments are ignored.
+    switch (length)
+    {
+      case 0:
+        java.lang.System.@out.println(this.getUsageString());
+        java.lang.System.exit(1);
+        break;
+      case 1:
+        // A lone "-v" has no file name, so it is treated as a usage error.
+        if (!StringImpl.equals(args[0], (object) "-v"))
+        {
+          this.zipFileName = args[0];
+          break;
+        }
+        java.lang.System.@out.println(this.getUsageString());
+        java.lang.System.exit(1);
+        break;
+      default:
+        this.zipFileName = args[1];
+        this.showListingFlag = true;
+        break;
+    }
+  }
+
+  [JavaFlags(4)]
+  public virtual string getUsageString()
+  {
+    string source = "\nJKUNZIP ver 1.13\n\n";
+    return new StringBuffer().append(new StringBuffer().append(new StringBuffer().append(source).append("Usage: java jkunzip [-v] zipfile\n\n").ToString()).append("where option includes:\n").ToString()).append("-v\tList zip file contents\n").ToString();
+  }
+
+  [JavaFlags(4)]
+  public virtual void listContents(string zipFileName)
+  {
+    try
+    {
+      ZipFile zipFile = new ZipFile(zipFileName);
+      // Length is the uncompressed size and Size the compressed size; either may print -1 when the
+      // archive does not record it.
+      java.util.Enumeration entries = (java.util.Enumeration) zipFile.entries();
+      java.lang.System.@out.println("Length\t\tSize\t\tName");
+      java.lang.System.@out.println("------\t\t----\t\t----");
+      while (entries.hasMoreElements())
+      {
+        ZipEntry element = (ZipEntry) entries.nextElement();
+        java.lang.System.@out.print(new StringBuffer().append(element.getSize()).append("\t\t").ToString());
+        java.lang.System.@out.print(new StringBuffer().append(element.getCompressedSize()).append("\t\t").ToString());
+        java.lang.System.@out.println(element.getName());
+      }
+    }
+    catch (IOException ex)
+    {
+      ex.printStackTrace();
+    }
+  }
+
+  public virtual void unzipIt()
+  {
+    java.lang.System.@out.println(new StringBuffer().append(new StringBuffer().append("Searching ZIP: ").append(this.zipFileName).ToString()).append("\n").ToString());
+    if (this.showListingFlag)
+      this.listContents(this.zipFileName);
+    else
+      this.extractFiles(this.zipFileName);
+  }
+
+  [JavaFlags(4)]
+  public virtual void extractFiles(string theZipFileName)
+  {
+    FileInputStream fileInputStream = (FileInputStream) null;
+    try
+    {
+      fileInputStream = new FileInputStream(theZipFileName);
+      ZipInputStream zipInputStream = new ZipInputStream((InputStream) fileInputStream);
+      ZipEntry nextEntry;
+      // Entries are taken in stream order, so a file inside a folder can arrive before or without
+      // that folder's own entry.
+      while ((object) (nextEntry = zipInputStream.getNextEntry()) != null)
+      {
+        string name = nextEntry.getName();
+        // Names resolving outside the current directory, such as "../x", are reported and skipped
+        // rather than written.
+        if (!jkunzip.isInsideWorkingDirectory(new File(name)))
+        {
+          java.lang.System.@out.println(new StringBuffer().append("\tSkipping: ").append((object) nextEntry).ToString());
+          zipInputStream.closeEntry();
+          continue;
+        }
+        FileOutputStream fileOutputStream;
+        try
+        {
+          // Opening fails when parent folders are absent; they are then created from the entry
+          // name and the open is tried once more.
+          fileOutputStream = new FileOutputStream(name);
+        }
+        catch (FileNotFoundException ex)
+        {
+          this.buildDirectory(name);
+          fileOutputStream = new FileOutputStream(name);
+        }
+        BufferedOutputStream bufferedOutputStream = new BufferedOutputStream((OutputStream) fileOutputStream, 2048);
+        java.lang.System.@out.println(new StringBuffer().append("\tUnzipping: ").append((object) nextEntry).ToString());
+        sbyte[] numArray = new sbyte[2048];
+        int num;
+        // The stream returns -1 at the end of the current entry, not the archive, so each file
+        // gets only its own bytes.
+        while ((num = zipInputStream.read(numArray, 0, 2048)) != -1)
+          bufferedOutputStream.write(numArray, 0, num);
+        ((OutputStream) bufferedOutputStream).flush();
+        ((OutputStream) bufferedOutputStream).close();
+      }
+      ((InputStream) zipInputStream).close();
+    }
+    catch (IOException ex)
+    {
+      // Any I/O error aborts the rest of the archive, and the input stream is not closed on that
+      // path.
+      ex.printStackTrace();
+    }
+  }
+
+  [JavaThrownExceptions("1;java/io/IOException;")]
+  [JavaFlags(4)]
+  public virtual void buildDirectory(string entryName)
+  {
+    // Builds every folder but the last segment: "a/b/c.txt" gives "a/b/". Splitting on "/" only,
+    // names using backslashes get no folders.
+    java.util.StringTokenizer stringTokenizer = new java.util.StringTokenizer(entryName, "/");
+    int num = stringTokenizer.countTokens() - 1;
+    StringBuffer stringBuffer = new StringBuffer();
+    for (int index = 0; index < num; ++index)
+      stringBuffer.append(new StringBuffer().append(stringTokenizer.nextToken()).append("/").ToString());
+    new File(((object) stringBuffer).ToString()).mkdirs();
+  }
+
+  private static bool isInsideWorkingDirectory(File file)
+  {
+    // The entry is resolved against the process's current directory, so the check depends on where
+    // the tool is run from.
+    string basePath = new File(".").getCanonicalPath();
+    if (!basePath.EndsWith(File.separator))
+      basePath = basePath + File.separator;
+    return file.getCanonicalPath().StartsWith(basePath);
+  }
+
+  public static void main(string[] args)
+  {
+    new jkunzip(args).unzipIt();
+    Utilities.cleanupAfterMainReturns();
+  }
+
+  [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+  [JavaFlags(4227076)]
+  public virtual object MemberwiseClone()
+  {
+    ObjectImpl.clone((object) this);
+    return base.MemberwiseClone();
+  }
+
+  [JavaFlags(4227073)]
+  public override string ToString()
+  {
+    return ObjectImpl.jloToString((object) this);
+  }
+}
