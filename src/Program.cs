@@ -1,0 +1,1 @@
+jkunzip.main(args);

@@ -1,0 +1,106 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using Xunit;
+
+// The library's jobs on files, pages and archives, in a temporary folder.
+public class FileTests : IDisposable
+{
+  private readonly string folder = Directory.CreateTempSubdirectory("library").FullName;
+
+  public void Dispose()
+  {
+    Directory.Delete(this.folder, true);
+  }
+
+  private string path(string name)
+  {
+    return Path.Combine(this.folder, name);
+  }
+
+  [Fact]
+  public void printFileWritesAndAppends()
+  {
+    PrintFile.makePrinter(this.path("out.txt"));
+    PrintFile.print("a");
+    PrintFile.println("b");
+    PrintFile.close();
+    PrintFile.makePrinterAppend(this.path("out.txt"));
+    PrintFile.println("c");
+    PrintFile.close();
+    Assert.Equal("ab\nc\n", File.ReadAllText(this.path("out.txt")));
+  }
+
+  [Fact]
+  public void readFileReadsLinesAndAnswersMissingFiles()
+  {
+    File.WriteAllText(this.path("in.txt"), "one\n\n  \nfour\n");
+    Assert.True(ReadFile.fileExists(this.path("in.txt")));
+    Assert.Equal(new[] { "one", "", "  ", "four" }, Convert.stringVectorToArray(ReadFile.readFile(this.path("in.txt"))));
+    Assert.Equal("one  four", ReadFile.readFileToString(this.path("in.txt")));
+    Assert.Equal("one", ReadFile.readFileToString(this.path("in.txt"), 2));
+    Assert.Equal("", ReadFile.readFileToString(this.path("in.txt"), 0));
+    Assert.Equal(new[] { "one", "  ", "four" }, Convert.stringVectorToArray(ReadFile.readFileNoBlanks(this.path("in.txt"))));
+    Assert.Equal(4, ReadFile.countFileLines(this.path("in.txt")));
+
+    foreach (string missing in new[] { this.path("missing.txt"), this.folder })
+    {
+      Assert.False(ReadFile.fileExists(missing));
+      Assert.Null(ReadFile.readFile(missing));
+      Assert.Null(ReadFile.readFileToString(missing));
+      Assert.Null(ReadFile.readFileToString(missing, 1));
+      Assert.Null(ReadFile.readFileNoBlanks(missing));
+      Assert.Equal(0, ReadFile.countFileLines(missing));
+    }
+  }
+
+  [Fact]
+  public void openPageAnswersWhetherThePageOpens()
+  {
+    TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+    free.Start();
+    int port = ((IPEndPoint) free.LocalEndpoint).Port;
+    free.Stop();
+    using (HttpListener server = new HttpListener())
+    {
+      server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+      server.Start();
+      Task.Run(() =>
+      {
+        while (server.IsListening)
+        {
+          HttpListenerContext context = server.GetContext();
+          context.Response.StatusCode = context.Request.Url.AbsolutePath == "/" ? 200 : 404;
+          context.Response.Close();
+        }
+      });
+      Assert.True(ReadURL.openPage("http://127.0.0.1:" + port + "/"));
+      Assert.False(ReadURL.openPage("http://127.0.0.1:" + port + "/missing"));
+    }
+    Assert.False(ReadURL.openPage("http://127.0.0.1:" + port + "/"));
+    File.WriteAllText(this.path("page.html"), "<p>");
+    Assert.True(ReadURL.openPage(new Uri(this.path("page.html")).AbsoluteUri));
+    Assert.False(ReadURL.openPage(new Uri(this.path("missing.html")).AbsoluteUri));
+    Assert.False(ReadURL.openPage("no address"));
+    Assert.False(ReadURL.openPage("gopher://example/"));
+  }
+
+  [Fact]
+  public void zipWriterWritesAnArchiveOthersRead()
+  {
+    File.WriteAllText(this.path("a.txt"), "alpha");
+    ZipWriter.makeZip(this.path("w.zip"));
+    ZipWriter.addElement("dir/a.txt", this.path("a.txt"));
+    ZipWriter.addElement("skipped", this.folder);
+    ZipWriter.close();
+    using (ZipArchive zip = ZipFile.OpenRead(this.path("w.zip")))
+    {
+      Assert.Single(zip.Entries);
+      using (StreamReader reader = new StreamReader(zip.GetEntry("dir/a.txt").Open()))
+        Assert.Equal("alpha", reader.ReadToEnd());
+    }
+  }
+}
