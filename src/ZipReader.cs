@@ -26,28 +26,29 @@ public class ZipReader
       if ((object) nextEntry == null)
         break;
       string name = nextEntry.getName();
-      File file = new File(name);
-      // Entries whose canonical path falls outside the current directory are skipped, including
-      // names with "..".
-      if (!ZipReader.isInsideWorkingDirectory(file))
+      File file = new File(targetDir + File.separator + name);
+      // Entries whose canonical path falls outside targetDir are skipped, including names with "..".
+      if (!ZipReader.isInsideWorkingDirectory(file, targetDir))
       {
         ZipReader.zip.closeEntry();
         continue;
       }
       int length = (int) zipFile.getEntry(name).getSize();
       sbyte[] numArray = new sbyte[length];
-      // A single read may return fewer than length bytes, yet length bytes are always written.
-      int num = ZipReader.zip.read(numArray, 0, length);
+      // A single read may return fewer than length bytes, so reading goes on until the entry ends.
+      int num = 0, n;
+      while (num < length && (n = ZipReader.zip.read(numArray, num, length - num)) != -1)
+        num += n;
       FileOutputStream fileOutputStream = new FileOutputStream(file);
-      fileOutputStream.write(numArray, 0, length);
+      fileOutputStream.write(numArray, 0, num);
       ((OutputStream) fileOutputStream).close();
       ZipReader.zip.closeEntry();
     }
   }
 
-  private static bool isInsideWorkingDirectory(File file)
+  private static bool isInsideWorkingDirectory(File file, string targetDir)
   {
-    string basePath = new File(".").getCanonicalPath();
+    string basePath = new File(targetDir).getCanonicalPath();
     // The trailing separator stops a sibling such as "/work2" from passing as inside "/work".
     if (!basePath.EndsWith(File.separator))
       basePath = basePath + File.separator;

@@ -103,4 +103,25 @@ public class FileTests : IDisposable
         Assert.Equal("alpha", reader.ReadToEnd());
     }
   }
+
+  [Fact]
+  public void readZipExtractsWholeFilesIntoTargetDir()
+  {
+    byte[] big = new byte[1 << 20];
+    new Random(1).NextBytes(big);
+    File.WriteAllBytes(this.path("big.bin"), big);
+    File.WriteAllText(this.path("small.txt"), "small");
+    ZipWriter.makeZip(this.path("r.zip"));
+    ZipWriter.addElement("small.txt", this.path("small.txt"));
+    ZipWriter.addElement("big.bin", this.path("big.bin"));
+    ZipWriter.addElement("../outside.txt", this.path("small.txt"));
+    ZipWriter.close();
+    string target = Directory.CreateDirectory(this.path("target")).FullName;
+    ZipReader.readZip(this.path("r.zip"), target);
+    ZipReader.close();
+    Assert.Equal("small", File.ReadAllText(Path.Combine(target, "small.txt")));
+    Assert.Equal(big, File.ReadAllBytes(Path.Combine(target, "big.bin")));
+    Assert.Equal(2, Directory.GetFiles(target).Length);
+    Assert.False(File.Exists(this.path("outside.txt")));
+  }
 }
