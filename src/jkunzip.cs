@@ -120,6 +120,12 @@ public class jkunzip
           zipInputStream.closeEntry();
           continue;
         }
+        // A folder entry only makes its folder.
+        if (nextEntry.isDirectory())
+        {
+          new File(name).mkdirs();
+          continue;
+        }
         FileOutputStream fileOutputStream;
         try
         {

@@ -56,6 +56,15 @@ public class JkunzipTests : IDisposable
   }
 
   [Fact]
+  public void extractMakesFolderEntriesAndGoesOn()
+  {
+    var result = this.run(this.makeArchive("docs/", "docs/a.txt", "docs/sub/", "docs/sub/c.txt", "b.txt"));
+    Assert.Equal("", result.error);
+    Assert.Equal("text of docs/sub/c.txt", File.ReadAllText(Path.Combine(this.folder, "out", "docs", "sub", "c.txt")));
+    Assert.Equal("text of b.txt", File.ReadAllText(Path.Combine(this.folder, "out", "b.txt")));
+  }
+
+  [Fact]
   public void listPrintsSizesAndNames()
   {
     var result = this.run("-v", this.makeArchive("a.txt"));
