@@ -292,7 +292,7 @@ public class Functions
 		while(line.IndexOf(splitter, StringComparison.Ordinal) > -1)
 		{
 			v.addElement(line.Substring(0, line.IndexOf(splitter, StringComparison.Ordinal)));
-			line = line.Substring(line.IndexOf(splitter, StringComparison.Ordinal)+1);
+			line = line.Substring(line.IndexOf(splitter, StringComparison.Ordinal)+splitter.Length);
 		}
 		return v;
 	}

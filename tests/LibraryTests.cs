@@ -57,7 +57,7 @@ public class LibraryTests
   {
     Assert.True(Functions.containsSpecialChars("a:b"));
     Assert.False(Functions.containsSpecialChars("a b.txt"));
-    Assert.Equal(new[] { "a", "b" }, Convert.stringVectorToArray(Functions.splitString("a,b,c", ",")));
+    Assert.Equal(new[] { "a", "b" }, Convert.stringVectorToArray(Functions.splitString("a::b::c", "::")));
     Assert.Equal(new[] { "c", "b", "a", "d" }, Convert.stringVectorToArray(Functions.getSeparateWords(Convert.stringArrayToVector(new[] { " a b  c ", "d" }))));
     Assert.Equal("it's", Functions.stripQuotes("\"'it's'\""));
     Assert.Equal(new[] { "a", "b", "c" }, Functions.mergeStringArrays(new[] { "a" }, new[] { "b", "c" }));
