@@ -3,13 +3,13 @@
 namespace com.ms.vjsharp.cor
 {
   // Marks the Java modifiers of a member; nothing reads it here.
-  public class JavaFlagsAttribute : global::System.Attribute
+  public class JavaFlagsAttribute : System.Attribute
   {
     public JavaFlagsAttribute(int flags) { }
   }
 
   // Records the checked exceptions a method declares; nothing reads it here.
-  public class JavaThrownExceptionsAttribute : global::System.Attribute
+  public class JavaThrownExceptionsAttribute : System.Attribute
   {
     public JavaThrownExceptionsAttribute(string exceptions) { }
   }
@@ -38,7 +38,7 @@ namespace com.ms.vjsharp.lang
     // Java's String.equals: true only for another string with the same characters.
     public static bool equals(string s, object o)
     {
-      return o is string other && string.Equals(s, other, global::System.StringComparison.Ordinal);
+      return o is string other && string.Equals(s, other, System.StringComparison.Ordinal);
     }
   }
 }
@@ -49,7 +49,7 @@ namespace com.ms.vjsharp.util
   {
     public static void cleanupAfterMainReturns()
     {
-      global::System.Console.Out.Flush();
+      System.Console.Out.Flush();
     }
   }
 }

@@ -5,27 +5,27 @@ using System.Text;
 
 namespace java.io
 {
-  public class IOException : global::System.Exception
+  public class IOException : System.Exception
   {
     public IOException(string message) : base(message) { }
 
     public void printStackTrace()
     {
-      global::System.Console.Error.WriteLine(this.ToString());
+      System.Console.Error.WriteLine(this.ToString());
     }
 
     // Runs a .NET call, turning what .NET throws when a file, stream or page can't be had
     // into java.io's exceptions, as callers catch them.
-    internal static T wrap<T>(global::System.Func<T> call, bool opening = false)
+    internal static T wrap<T>(System.Func<T> call, bool opening = false)
     {
       try
       {
         return call();
       }
-      catch (global::System.Exception e) when (e is global::System.IO.IOException || e is InvalidDataException
-        || e is global::System.UnauthorizedAccessException || e is global::System.ArgumentException
-        || e is global::System.NotSupportedException || e is global::System.Net.Http.HttpRequestException
-        || e is global::System.OperationCanceledException)
+      catch (System.Exception e) when (e is System.IO.IOException || e is InvalidDataException
+        || e is System.UnauthorizedAccessException || e is System.ArgumentException
+        || e is System.NotSupportedException || e is System.Net.Http.HttpRequestException
+        || e is System.OperationCanceledException)
       {
         throw opening ? new FileNotFoundException(e.Message) : new IOException(e.Message);
       }
@@ -241,7 +241,7 @@ namespace java.io
       {
         this.writer.Write(s ?? "null");
       }
-      catch (global::System.IO.IOException)
+      catch (System.IO.IOException)
       {
       }
     }
@@ -252,7 +252,7 @@ namespace java.io
       {
         this.writer.Dispose();
       }
-      catch (global::System.IO.IOException)
+      catch (System.IO.IOException)
       {
       }
     }

@@ -122,8 +122,7 @@ namespace java.util.zip
 
     public void closeEntry()
     {
-      if (this.stream != null)
-        this.stream.Dispose();
+      this.stream?.Dispose();
       this.stream = null;
     }
 
@@ -158,8 +157,7 @@ namespace java.util.zip
 
     public void closeEntry()
     {
-      if (this.stream != null)
-        this.stream.Dispose();
+      this.stream?.Dispose();
       this.stream = null;
     }
 

@@ -6,16 +6,20 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using Xunit;
 
-// The library's jobs on files, pages and archives, in a temporary folder.
-public class FileTests : IDisposable
+// A temporary folder for each test.
+public class TempFolder : IDisposable
 {
-  private readonly string folder = Directory.CreateTempSubdirectory("library").FullName;
+  protected readonly string folder = Directory.CreateTempSubdirectory("jkunzip").FullName;
 
   public void Dispose()
   {
     Directory.Delete(this.folder, true);
   }
+}
 
+// The library's jobs on files, pages and archives.
+public class FileTests : TempFolder
+{
   private string path(string name)
   {
     return Path.Combine(this.folder, name);

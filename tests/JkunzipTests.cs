@@ -5,15 +5,8 @@ using System.IO.Compression;
 using Xunit;
 
 // jkunzip run as its users run it: the built program, in a temporary folder it extracts into.
-public class JkunzipTests : IDisposable
+public class JkunzipTests : TempFolder
 {
-  private readonly string folder = Directory.CreateTempSubdirectory("jkunzip").FullName;
-
-  public void Dispose()
-  {
-    Directory.Delete(this.folder, true);
-  }
-
   private string makeArchive(params string[] names)
   {
     string archive = Path.Combine(this.folder, "archive.zip");
