@@ -64,8 +64,11 @@ namespace java.lang
       double a = global::System.Math.Abs(d);
       if (a == 0)
         return sign + "0.0";
-      // The shortest round-trip digits, as 0.DIGITS times 10 to the power point.
+      // The shortest round-trip digits; .NET writes them without an exponent in Java's plain range.
       string r = a.ToString("R", CultureInfo.InvariantCulture);
+      if (a >= 1e-3 && a < 1e7)
+        return sign + (r.IndexOf('.') < 0 ? r + ".0" : r);
+      // Else as 0.DIGITS times 10 to the power point.
       int point = 0;
       int e = r.IndexOf('E');
       if (e >= 0)
@@ -79,14 +82,6 @@ namespace java.lang
       string trimmed = digits.TrimStart('0');
       point -= digits.Length - trimmed.Length;
       digits = trimmed.TrimEnd('0');
-      if (a >= 1e-3 && a < 1e7)
-      {
-        if (point <= 0)
-          return sign + "0." + new string('0', -point) + digits;
-        if (digits.Length <= point)
-          return sign + digits + new string('0', point - digits.Length) + ".0";
-        return sign + digits.Substring(0, point) + "." + digits.Substring(point);
-      }
       string fraction = digits.Length > 1 ? digits.Substring(1) : "0";
       return sign + digits[0] + "." + fraction + "E" + (point - 1).ToString(CultureInfo.InvariantCulture);
     }
