@@ -205,8 +205,8 @@ public class Functions
 	}
 	public static String getNameOnlyFromPath(String fileName, String pathSymbol)
 	{
-		fileName = Functions.getNameOnly(fileName);
 		fileName = Functions.getNameFromPath(fileName, pathSymbol);
+		fileName = Functions.getNameOnly(fileName);
 		return fileName;
 	}
 	public static String getDirFromPath(String fileName, String pathSymbol)
@@ -294,6 +294,7 @@ public class Functions
 			v.addElement(line.Substring(0, line.IndexOf(splitter, StringComparison.Ordinal)));
 			line = line.Substring(line.IndexOf(splitter, StringComparison.Ordinal)+splitter.Length);
 		}
+		v.addElement(line);
 		return v;
 	}
 	public static java.util.Vector getSeparateWords(java.util.Vector v)

@@ -6,14 +6,14 @@ using java.lang;
 public class ReadFile
 {
   /// <summary>
-  /// Returns true only if the file can be opened for reading; the reader is never closed, so its
-  /// handle stays open until finalization.
+  /// Returns true only if the file can be opened for reading.
   /// </summary>
   public static bool fileExists(string fileName)
   {
     try
     {
       BufferedReader bufferedReader = new BufferedReader((Reader) new FileReader(fileName));
+      bufferedReader.close();
     }
     catch (IOException ex)
     {
@@ -39,6 +39,7 @@ public class ReadFile
           break;
         vector.addElement((object) line);
       }
+      bufferedReader.close();
       return vector;
     }
     catch (IOException ex)
@@ -62,6 +63,7 @@ public class ReadFile
         else
           break;
       }
+      bufferedReader.close();
       return source;
     }
     catch (IOException ex)
@@ -91,6 +93,7 @@ public class ReadFile
         else
           break;
       }
+      bufferedReader.close();
       return source;
     }
     catch (IOException ex)
@@ -116,6 +119,7 @@ public class ReadFile
         if (!StringImpl.equals(source, (object) ""))
           vector.addElement((object) source);
       }
+      bufferedReader.close();
       return vector;
     }
     catch (IOException ex)
@@ -136,6 +140,7 @@ public class ReadFile
       BufferedReader bufferedReader = new BufferedReader((Reader) new FileReader(fileName));
       while (bufferedReader.readLine() != null)
         ++num;
+      bufferedReader.close();
       return num;
     }
     catch (IOException ex)

@@ -17,11 +17,11 @@ public class ZipReader
   {
     ZipReader.fis = new FileInputStream(fileName);
     ZipReader.zip = new ZipInputStream((InputStream) ZipReader.fis);
+    // The entry size is taken from the central directory via ZipFile, because ZipInputStream may
+    // report -1 for entries whose size follows their data.
+    ZipFile zipFile = new ZipFile(fileName);
     while (true)
     {
-      // The entry size is taken from the central directory via ZipFile, because ZipInputStream may
-      // report -1 for entries whose size follows their data.
-      ZipFile zipFile = new ZipFile(fileName);
       ZipEntry nextEntry = ZipReader.zip.getNextEntry();
       if ((object) nextEntry == null)
         break;
@@ -33,17 +33,25 @@ public class ZipReader
         ZipReader.zip.closeEntry();
         continue;
       }
+      // A folder entry only makes its folder.
+      if (nextEntry.isDirectory())
+      {
+        file.mkdirs();
+        continue;
+      }
       int length = (int) zipFile.getEntry(name).getSize();
       sbyte[] numArray = new sbyte[length];
       // A single read may return fewer than length bytes, so reading goes on until the entry ends.
       int num = 0, n;
       while (num < length && (n = ZipReader.zip.read(numArray, num, length - num)) != -1)
         num += n;
+      file.getParentFile().mkdirs();
       FileOutputStream fileOutputStream = new FileOutputStream(file);
       fileOutputStream.write(numArray, 0, num);
       ((OutputStream) fileOutputStream).close();
       ZipReader.zip.closeEntry();
     }
+    zipFile.close();
   }
 
   private static bool isInsideWorkingDirectory(File file, string targetDir)

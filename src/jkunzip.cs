@@ -82,6 +82,7 @@ public class jkunzip
         java.lang.System.@out.print(new StringBuffer().append(element.getCompressedSize()).append("\t\t").ToString());
         java.lang.System.@out.println(element.getName());
       }
+      zipFile.close();
     }
     catch (IOException ex)
     {

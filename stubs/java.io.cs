@@ -57,6 +57,13 @@ namespace java.io
       return System.IO.File.Exists(this.path);
     }
 
+    // Null where the path names no folder above it.
+    public File getParentFile()
+    {
+      string parent = Path.GetDirectoryName(this.path);
+      return string.IsNullOrEmpty(parent) ? null : new File(parent);
+    }
+
     public bool mkdirs()
     {
       if (this.path.Length == 0 || Directory.Exists(this.path))
@@ -165,6 +172,11 @@ namespace java.io
   public class Reader
   {
     internal TextReader reader;
+
+    public void close()
+    {
+      this.reader.Dispose();
+    }
   }
 
   public class FileReader : Reader

@@ -64,6 +64,11 @@ namespace java.util.zip
       }
     }
 
+    // The file was already let go once its directory was read.
+    public void close()
+    {
+    }
+
     public java.util.Enumeration entries()
     {
       return new Entries(this.list.GetEnumerator());

@@ -49,6 +49,8 @@ public class FileTests : TempFolder
     Assert.Equal("", ReadFile.readFileToString(this.path("in.txt"), 0));
     Assert.Equal(new[] { "one", "  ", "four" }, Convert.stringVectorToArray(ReadFile.readFileNoBlanks(this.path("in.txt"))));
     Assert.Equal(4, ReadFile.countFileLines(this.path("in.txt")));
+    // Each reader above was closed, so the file can be opened alone.
+    new FileStream(this.path("in.txt"), FileMode.Open, FileAccess.Read, FileShare.None).Dispose();
 
     foreach (string missing in new[] { this.path("missing.txt"), this.folder })
     {
@@ -119,12 +121,17 @@ public class FileTests : TempFolder
     ZipWriter.addElement("small.txt", this.path("small.txt"));
     ZipWriter.addElement("big.bin", this.path("big.bin"));
     ZipWriter.addElement("../outside.txt", this.path("small.txt"));
+    ZipWriter.addElement("sub/small.txt", this.path("small.txt"));
     ZipWriter.close();
+    using (ZipArchive zip = ZipFile.Open(this.path("r.zip"), ZipArchiveMode.Update))
+      zip.CreateEntry("empty/");
     string target = Directory.CreateDirectory(this.path("target")).FullName;
     ZipReader.readZip(this.path("r.zip"), target);
     ZipReader.close();
     Assert.Equal("small", File.ReadAllText(Path.Combine(target, "small.txt")));
     Assert.Equal(big, File.ReadAllBytes(Path.Combine(target, "big.bin")));
+    Assert.Equal("small", File.ReadAllText(Path.Combine(target, "sub", "small.txt")));
+    Assert.True(Directory.Exists(Path.Combine(target, "empty")));
     Assert.Equal(2, Directory.GetFiles(target).Length);
     Assert.False(File.Exists(this.path("outside.txt")));
   }

@@ -57,7 +57,7 @@ public class LibraryTests
   {
     Assert.True(Functions.containsSpecialChars("a:b"));
     Assert.False(Functions.containsSpecialChars("a b.txt"));
-    Assert.Equal(new[] { "a", "b" }, Convert.stringVectorToArray(Functions.splitString("a::b::c", "::")));
+    Assert.Equal(new[] { "a", "b", "c" }, Convert.stringVectorToArray(Functions.splitString("a::b::c", "::")));
     Assert.Equal(new[] { "c", "b", "a", "d" }, Convert.stringVectorToArray(Functions.getSeparateWords(Convert.stringArrayToVector(new[] { " a b  c ", "d" }))));
     Assert.Equal("it's", Functions.stripQuotes("\"'it's'\""));
     Assert.Equal(new[] { "a", "b", "c" }, Functions.mergeStringArrays(new[] { "a" }, new[] { "b", "c" }));
@@ -70,14 +70,17 @@ public class LibraryTests
     Assert.Equal("1.5 KB", Functions.displayFileSize(1536, 2));
     Assert.Equal("1.24 MB", Functions.displayFileSize(1.2355 * 1024 * 1024, 2));
     Assert.Equal("2.0 GB", Functions.displayFileSize(2.0 * 1024 * 1024 * 1024, 2));
+    Assert.Equal("2.0 KB", Functions.displayFileSize(1536, 0));
     Assert.Equal(1.23, Math2.round(1.234, 2));
     Assert.Equal(1.3, Math2.round(1.2951, 2));
     Assert.Equal(-1.3, Math2.round(-1.2951, 2));
     Assert.Equal(0.5, Math2.round(0.5, 3));
+    Assert.Equal(0.0, Math2.round(0.0001, 2));
     Assert.Equal("1,234,567", Math2.formatInt(1234567));
     Assert.Equal("-123,456", Math2.formatInt(-123456));
     Assert.Equal("1,234,567.5", Math2.formatDouble(1234567.5));
     Assert.Equal("12.25", Math2.formatDouble(12.25));
+    Assert.Equal("12,345,678.5", Math2.formatDouble(12345678.5));
   }
 
   [Fact]
