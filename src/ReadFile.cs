@@ -12,7 +12,7 @@ public class ReadFile
   {
     try
     {
-      BufferedReader bufferedReader = new BufferedReader((Reader) new FileReader(fileName));
+      BufferedReader bufferedReader = new BufferedReader(new FileReader(fileName));
       bufferedReader.close();
     }
     catch (IOException ex)
@@ -31,20 +31,20 @@ public class ReadFile
     try
     {
       java.util.Vector vector = new java.util.Vector();
-      BufferedReader bufferedReader = new BufferedReader((Reader) new FileReader(fileName));
+      BufferedReader bufferedReader = new BufferedReader(new FileReader(fileName));
       while (true)
       {
         string line = bufferedReader.readLine();
         if (line == null)
           break;
-        vector.addElement((object) line);
+        vector.addElement(line);
       }
       bufferedReader.close();
       return vector;
     }
     catch (IOException ex)
     {
-      return (java.util.Vector) null;
+      return null;
     }
   }
 
@@ -54,7 +54,7 @@ public class ReadFile
     {
       // Lines are joined with no separator, so a file holding "ab" and "cd" yields "abcd".
       string source = "";
-      BufferedReader bufferedReader = new BufferedReader((Reader) new FileReader(fileName));
+      BufferedReader bufferedReader = new BufferedReader(new FileReader(fileName));
       while (true)
       {
         string str = bufferedReader.readLine();
@@ -68,7 +68,7 @@ public class ReadFile
     }
     catch (IOException ex)
     {
-      return (string) null;
+      return null;
     }
   }
 
@@ -82,7 +82,7 @@ public class ReadFile
     {
       int num = 0;
       string source = "";
-      BufferedReader bufferedReader = new BufferedReader((Reader) new FileReader(fileName));
+      BufferedReader bufferedReader = new BufferedReader(new FileReader(fileName));
       // The counter is incremented before the test, so numOfLines 3 runs the body for num 1, 2 and
       // 3.
       while ((num = num + 1) <= numOfLines)
@@ -98,7 +98,7 @@ public class ReadFile
     }
     catch (IOException ex)
     {
-      return (string) null;
+      return null;
     }
   }
 
@@ -110,21 +110,21 @@ public class ReadFile
     try
     {
       java.util.Vector vector = new java.util.Vector();
-      BufferedReader bufferedReader = new BufferedReader((Reader) new FileReader(fileName));
+      BufferedReader bufferedReader = new BufferedReader(new FileReader(fileName));
       while (true)
       {
         string source = bufferedReader.readLine();
         if (source == null)
           break;
-        if (!StringImpl.equals(source, (object) ""))
-          vector.addElement((object) source);
+        if (!StringImpl.equals(source, ""))
+          vector.addElement(source);
       }
       bufferedReader.close();
       return vector;
     }
     catch (IOException ex)
     {
-      return (java.util.Vector) null;
+      return null;
     }
   }
 
@@ -137,7 +137,7 @@ public class ReadFile
     try
     {
       int num = 0;
-      BufferedReader bufferedReader = new BufferedReader((Reader) new FileReader(fileName));
+      BufferedReader bufferedReader = new BufferedReader(new FileReader(fileName));
       while (bufferedReader.readLine() != null)
         ++num;
       bufferedReader.close();

@@ -15,8 +15,7 @@ public class ReadURL
   {
     try
     {
-      InputStream inputStream = new URL(page).openStream();
-      ReadURL.@in = new BufferedReader((Reader) new InputStreamReader(inputStream));
+      ReadURL.@in = new BufferedReader(new InputStreamReader(new URL(page).openStream()));
     }
     catch (IOException ex)
     {

@@ -16,14 +16,14 @@ public class ZipReader
   public static void readZip(string fileName, string targetDir)
   {
     ZipReader.fis = new FileInputStream(fileName);
-    ZipReader.zip = new ZipInputStream((InputStream) ZipReader.fis);
+    ZipReader.zip = new ZipInputStream(ZipReader.fis);
     // The entry size is taken from the central directory via ZipFile, because ZipInputStream may
     // report -1 for entries whose size follows their data.
     ZipFile zipFile = new ZipFile(fileName);
     while (true)
     {
       ZipEntry nextEntry = ZipReader.zip.getNextEntry();
-      if ((object) nextEntry == null)
+      if (nextEntry == null)
         break;
       string name = nextEntry.getName();
       File file = new File(targetDir + File.separator + name);
@@ -48,7 +48,7 @@ public class ZipReader
       file.getParentFile().mkdirs();
       FileOutputStream fileOutputStream = new FileOutputStream(file);
       fileOutputStream.write(numArray, 0, num);
-      ((OutputStream) fileOutputStream).close();
+      fileOutputStream.close();
       ZipReader.zip.closeEntry();
     }
     zipFile.close();

@@ -18,7 +18,7 @@ public class ZipWriter
   [JavaThrownExceptions("1;java/lang/Exception;")]
   public static void makeZip(string archiveFileName)
   {
-    ZipWriter.targetStream = new ZipOutputStream((OutputStream) new FileOutputStream(archiveFileName));
+    ZipWriter.targetStream = new ZipOutputStream(new FileOutputStream(archiveFileName));
     // Method 8 is DEFLATED, letting entries be written without knowing their size or CRC in
     // advance.
     ZipWriter.targetStream.setMethod(8);
@@ -32,24 +32,23 @@ public class ZipWriter
     if (!new File(filePath).isFile())
       return;
     ZipWriter.fis = new FileInputStream(filePath);
-    ZipWriter.sourceStream = new BufferedInputStream((InputStream) ZipWriter.fis);
-    ZipEntry zipEntry = new ZipEntry(elementName);
-    ZipWriter.targetStream.putNextEntry(zipEntry);
+    ZipWriter.sourceStream = new BufferedInputStream(ZipWriter.fis);
+    ZipWriter.targetStream.putNextEntry(new ZipEntry(elementName));
     sbyte[] numArray = new sbyte[2048];
     int num;
     while ((num = ZipWriter.sourceStream.read(numArray, 0, 2048)) != -1)
-      ((OutputStream) ZipWriter.targetStream).write(numArray, 0, num);
-    ((OutputStream) ZipWriter.targetStream).flush();
+      ZipWriter.targetStream.write(numArray, 0, num);
+    ZipWriter.targetStream.flush();
     // Closing the entry writes its size and CRC; the archive stays incomplete until close is
     // called.
     ZipWriter.targetStream.closeEntry();
-    ((InputStream) ZipWriter.sourceStream).close();
+    ZipWriter.sourceStream.close();
   }
 
   [JavaThrownExceptions("1;java/lang/Exception;")]
   public static void close()
   {
-    ((OutputStream) ZipWriter.targetStream).close();
+    ZipWriter.targetStream.close();
   }
 
   [JavaFlags(4227076)]

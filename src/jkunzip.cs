@@ -22,7 +22,7 @@ public class jkunzip
     this.showListingFlag = false;
     this.DATA_BLOCK_SIZE = 2048;
     this.parseCommandLineArgs(args);
-    if (!(this.zipFileName == null))
+    if (this.zipFileName != null)
       return;
     java.lang.System.@out.println(this.getUsageString());
     java.lang.System.exit(1);
@@ -31,10 +31,9 @@ public class jkunzip
   [JavaFlags(4)]
   public virtual void parseCommandLineArgs(string[] args)
   {
-    int length = args.Length;
     // With two or more arguments the second is always taken as the file name and listing is
     // switched on, whatever the first argument holds; extra arguments are ignored.
-    switch (length)
+    switch (args.Length)
     {
       case 0:
         java.lang.System.@out.println(this.getUsageString());
@@ -42,7 +41,7 @@ public class jkunzip
         break;
       case 1:
         // A lone "-v" has no file name, so it is treated as a usage error.
-        if (!StringImpl.equals(args[0], (object) "-v"))
+        if (!StringImpl.equals(args[0], "-v"))
         {
           this.zipFileName = args[0];
           break;
@@ -72,7 +71,7 @@ public class jkunzip
       ZipFile zipFile = new ZipFile(zipFileName);
       // Length is the uncompressed size and Size the compressed size; either may print -1 when the
       // archive does not record it.
-      java.util.Enumeration entries = (java.util.Enumeration) zipFile.entries();
+      java.util.Enumeration entries = zipFile.entries();
       java.lang.System.@out.println("Length\t\tSize\t\tName");
       java.lang.System.@out.println("------\t\t----\t\t----");
       while (entries.hasMoreElements())
@@ -102,22 +101,20 @@ public class jkunzip
   [JavaFlags(4)]
   public virtual void extractFiles(string theZipFileName)
   {
-    FileInputStream fileInputStream = (FileInputStream) null;
     try
     {
-      fileInputStream = new FileInputStream(theZipFileName);
-      ZipInputStream zipInputStream = new ZipInputStream((InputStream) fileInputStream);
+      ZipInputStream zipInputStream = new ZipInputStream(new FileInputStream(theZipFileName));
       ZipEntry nextEntry;
       // Entries are taken in stream order, so a file inside a folder can arrive before or without
       // that folder's own entry.
-      while ((object) (nextEntry = zipInputStream.getNextEntry()) != null)
+      while ((nextEntry = zipInputStream.getNextEntry()) != null)
       {
         string name = nextEntry.getName();
         // Names resolving outside the current directory, such as "../x", are reported and skipped
         // rather than written.
         if (!jkunzip.isInsideWorkingDirectory(new File(name)))
         {
-          java.lang.System.@out.println(new StringBuffer().append("\tSkipping: ").append((object) nextEntry).ToString());
+          java.lang.System.@out.println(new StringBuffer().append("\tSkipping: ").append(nextEntry).ToString());
           zipInputStream.closeEntry();
           continue;
         }
@@ -139,18 +136,18 @@ public class jkunzip
           this.buildDirectory(name);
           fileOutputStream = new FileOutputStream(name);
         }
-        BufferedOutputStream bufferedOutputStream = new BufferedOutputStream((OutputStream) fileOutputStream, 2048);
-        java.lang.System.@out.println(new StringBuffer().append("\tUnzipping: ").append((object) nextEntry).ToString());
+        BufferedOutputStream bufferedOutputStream = new BufferedOutputStream(fileOutputStream, 2048);
+        java.lang.System.@out.println(new StringBuffer().append("\tUnzipping: ").append(nextEntry).ToString());
         sbyte[] numArray = new sbyte[2048];
         int num;
         // The stream returns -1 at the end of the current entry, not the archive, so each file
         // gets only its own bytes.
         while ((num = zipInputStream.read(numArray, 0, 2048)) != -1)
           bufferedOutputStream.write(numArray, 0, num);
-        ((OutputStream) bufferedOutputStream).flush();
-        ((OutputStream) bufferedOutputStream).close();
+        bufferedOutputStream.flush();
+        bufferedOutputStream.close();
       }
-      ((InputStream) zipInputStream).close();
+      zipInputStream.close();
     }
     catch (IOException ex)
     {
@@ -171,7 +168,7 @@ public class jkunzip
     StringBuffer stringBuffer = new StringBuffer();
     for (int index = 0; index < num; ++index)
       stringBuffer.append(new StringBuffer().append(stringTokenizer.nextToken()).append("/").ToString());
-    new File(((object) stringBuffer).ToString()).mkdirs();
+    new File(stringBuffer.ToString()).mkdirs();
   }
 
   private static bool isInsideWorkingDirectory(File file)
