@@ -19,9 +19,8 @@ public class ZipWriter
   public static void makeZip(string archiveFileName)
   {
     ZipWriter.targetStream = new ZipOutputStream(new FileOutputStream(archiveFileName));
-    // Method 8 is DEFLATED, letting entries be written without knowing their size or CRC in
-    // advance.
-    ZipWriter.targetStream.setMethod(8);
+    // DEFLATED lets entries be written without knowing their size or CRC in advance.
+    ZipWriter.targetStream.setMethod(ZipOutputStream.DEFLATED);
   }
 
   [JavaThrownExceptions("1;java/lang/Exception;")]
@@ -34,9 +33,9 @@ public class ZipWriter
     ZipWriter.fis = new FileInputStream(filePath);
     ZipWriter.sourceStream = new BufferedInputStream(ZipWriter.fis);
     ZipWriter.targetStream.putNextEntry(new ZipEntry(elementName));
-    sbyte[] numArray = new sbyte[2048];
+    sbyte[] numArray = new sbyte[ZipWriter.DATA_BLOCK_SIZE];
     int num;
-    while ((num = ZipWriter.sourceStream.read(numArray, 0, 2048)) != -1)
+    while ((num = ZipWriter.sourceStream.read(numArray, 0, ZipWriter.DATA_BLOCK_SIZE)) != -1)
       ZipWriter.targetStream.write(numArray, 0, num);
     ZipWriter.targetStream.flush();
     // Closing the entry writes its size and CRC; the archive stays incomplete until close is

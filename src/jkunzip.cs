@@ -136,13 +136,13 @@ public class jkunzip
           this.buildDirectory(name);
           fileOutputStream = new FileOutputStream(name);
         }
-        BufferedOutputStream bufferedOutputStream = new BufferedOutputStream(fileOutputStream, 2048);
+        BufferedOutputStream bufferedOutputStream = new BufferedOutputStream(fileOutputStream, this.DATA_BLOCK_SIZE);
         java.lang.System.@out.println(new StringBuffer().append("\tUnzipping: ").append(nextEntry).ToString());
-        sbyte[] numArray = new sbyte[2048];
+        sbyte[] numArray = new sbyte[this.DATA_BLOCK_SIZE];
         int num;
         // The stream returns -1 at the end of the current entry, not the archive, so each file
         // gets only its own bytes.
-        while ((num = zipInputStream.read(numArray, 0, 2048)) != -1)
+        while ((num = zipInputStream.read(numArray, 0, this.DATA_BLOCK_SIZE)) != -1)
           bufferedOutputStream.write(numArray, 0, num);
         bufferedOutputStream.flush();
         bufferedOutputStream.close();

@@ -138,11 +138,12 @@ namespace java.util.zip
     }
   }
 
-  // Writes a standard archive; method 8 deflates the entries, method 0 stores them.
+  // Writes a standard archive; DEFLATED deflates the entries, method 0 stores them.
   public class ZipOutputStream : java.io.OutputStream
   {
+    public const int DEFLATED = 8;
     private readonly ZipArchive archive;
-    private int method = 8;
+    private int method = DEFLATED;
 
     public ZipOutputStream(java.io.OutputStream @out)
     {
