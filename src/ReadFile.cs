@@ -53,18 +53,18 @@ public class ReadFile
     try
     {
       // Lines are joined with no separator, so a file holding "ab" and "cd" yields "abcd".
-      string source = "";
+      string text = "";
       BufferedReader bufferedReader = new BufferedReader(new FileReader(fileName));
       while (true)
       {
-        string str = bufferedReader.readLine();
-        if (str != null)
-          source = new StringBuffer().append(source).append(str).ToString();
+        string line = bufferedReader.readLine();
+        if (line != null)
+          text += line;
         else
           break;
       }
       bufferedReader.close();
-      return source;
+      return text;
     }
     catch (IOException ex)
     {
@@ -80,21 +80,21 @@ public class ReadFile
   {
     try
     {
-      int num = 0;
-      string source = "";
+      int lineNumber = 0;
+      string text = "";
       BufferedReader bufferedReader = new BufferedReader(new FileReader(fileName));
-      // The counter is incremented before the test, so numOfLines 3 runs the body for num 1, 2 and
-      // 3.
-      while ((num = num + 1) <= numOfLines)
+      // The counter is incremented before the test, so numOfLines 3 runs the body for lineNumber
+      // 1, 2 and 3.
+      while (++lineNumber <= numOfLines)
       {
-        string str = bufferedReader.readLine();
-        if (str != null)
-          source = new StringBuffer().append(source).append(str).ToString();
+        string line = bufferedReader.readLine();
+        if (line != null)
+          text += line;
         else
           break;
       }
       bufferedReader.close();
-      return source;
+      return text;
     }
     catch (IOException ex)
     {
@@ -113,11 +113,11 @@ public class ReadFile
       BufferedReader bufferedReader = new BufferedReader(new FileReader(fileName));
       while (true)
       {
-        string source = bufferedReader.readLine();
-        if (source == null)
+        string line = bufferedReader.readLine();
+        if (line == null)
           break;
-        if (!StringImpl.equals(source, ""))
-          vector.addElement(source);
+        if (!StringImpl.equals(line, ""))
+          vector.addElement(line);
       }
       bufferedReader.close();
       return vector;
@@ -136,12 +136,12 @@ public class ReadFile
   {
     try
     {
-      int num = 0;
+      int lineCount = 0;
       BufferedReader bufferedReader = new BufferedReader(new FileReader(fileName));
       while (bufferedReader.readLine() != null)
-        ++num;
+        ++lineCount;
       bufferedReader.close();
-      return num;
+      return lineCount;
     }
     catch (IOException ex)
     {

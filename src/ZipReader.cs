@@ -40,14 +40,14 @@ public class ZipReader
         continue;
       }
       int length = (int) zipFile.getEntry(name).getSize();
-      sbyte[] numArray = new sbyte[length];
+      sbyte[] buffer = new sbyte[length];
       // A single read may return fewer than length bytes, so reading goes on until the entry ends.
-      int num = 0, n;
-      while (num < length && (n = ZipReader.zip.read(numArray, num, length - num)) != -1)
-        num += n;
+      int bytesRead = 0, n;
+      while (bytesRead < length && (n = ZipReader.zip.read(buffer, bytesRead, length - bytesRead)) != -1)
+        bytesRead += n;
       file.getParentFile().mkdirs();
       FileOutputStream fileOutputStream = new FileOutputStream(file);
-      fileOutputStream.write(numArray, 0, num);
+      fileOutputStream.write(buffer, 0, bytesRead);
       fileOutputStream.close();
       ZipReader.zip.closeEntry();
     }

@@ -33,10 +33,10 @@ public class ZipWriter
     ZipWriter.fis = new FileInputStream(filePath);
     ZipWriter.sourceStream = new BufferedInputStream(ZipWriter.fis);
     ZipWriter.targetStream.putNextEntry(new ZipEntry(elementName));
-    sbyte[] numArray = new sbyte[ZipWriter.DATA_BLOCK_SIZE];
-    int num;
-    while ((num = ZipWriter.sourceStream.read(numArray, 0, ZipWriter.DATA_BLOCK_SIZE)) != -1)
-      ZipWriter.targetStream.write(numArray, 0, num);
+    sbyte[] buffer = new sbyte[ZipWriter.DATA_BLOCK_SIZE];
+    int bytesRead;
+    while ((bytesRead = ZipWriter.sourceStream.read(buffer, 0, ZipWriter.DATA_BLOCK_SIZE)) != -1)
+      ZipWriter.targetStream.write(buffer, 0, bytesRead);
     ZipWriter.targetStream.flush();
     // Closing the entry writes its size and CRC; the archive stays incomplete until close is
     // called.

@@ -59,8 +59,10 @@ public class jkunzip
   [JavaFlags(4)]
   public virtual string getUsageString()
   {
-    string source = "\nJKUNZIP ver 1.13\n\n";
-    return new StringBuffer().append(new StringBuffer().append(new StringBuffer().append(source).append("Usage: java jkunzip [-v] zipfile\n\n").ToString()).append("where option includes:\n").ToString()).append("-v\tList zip file contents\n").ToString();
+    return "\nJKUNZIP ver 1.13\n\n"
+      + "Usage: java jkunzip [-v] zipfile\n\n"
+      + "where option includes:\n"
+      + "-v\tList zip file contents\n";
   }
 
   [JavaFlags(4)]
@@ -76,10 +78,10 @@ public class jkunzip
       java.lang.System.@out.println("------\t\t----\t\t----");
       while (entries.hasMoreElements())
       {
-        ZipEntry element = (ZipEntry) entries.nextElement();
-        java.lang.System.@out.print(new StringBuffer().append(element.getSize()).append("\t\t").ToString());
-        java.lang.System.@out.print(new StringBuffer().append(element.getCompressedSize()).append("\t\t").ToString());
-        java.lang.System.@out.println(element.getName());
+        ZipEntry entry = (ZipEntry) entries.nextElement();
+        java.lang.System.@out.print(entry.getSize() + "\t\t");
+        java.lang.System.@out.print(entry.getCompressedSize() + "\t\t");
+        java.lang.System.@out.println(entry.getName());
       }
       zipFile.close();
     }
@@ -91,7 +93,7 @@ public class jkunzip
 
   public virtual void unzipIt()
   {
-    java.lang.System.@out.println(new StringBuffer().append(new StringBuffer().append("Searching ZIP: ").append(this.zipFileName).ToString()).append("\n").ToString());
+    java.lang.System.@out.println("Searching ZIP: " + this.zipFileName + "\n");
     if (this.showListingFlag)
       this.listContents(this.zipFileName);
     else
@@ -114,7 +116,7 @@ public class jkunzip
         // rather than written.
         if (!jkunzip.isInsideWorkingDirectory(new File(name)))
         {
-          java.lang.System.@out.println(new StringBuffer().append("\tSkipping: ").append(nextEntry).ToString());
+          java.lang.System.@out.println("\tSkipping: " + nextEntry);
           zipInputStream.closeEntry();
           continue;
         }
@@ -137,13 +139,13 @@ public class jkunzip
           fileOutputStream = new FileOutputStream(name);
         }
         BufferedOutputStream bufferedOutputStream = new BufferedOutputStream(fileOutputStream, this.DATA_BLOCK_SIZE);
-        java.lang.System.@out.println(new StringBuffer().append("\tUnzipping: ").append(nextEntry).ToString());
-        sbyte[] numArray = new sbyte[this.DATA_BLOCK_SIZE];
-        int num;
+        java.lang.System.@out.println("\tUnzipping: " + nextEntry);
+        sbyte[] buffer = new sbyte[this.DATA_BLOCK_SIZE];
+        int bytesRead;
         // The stream returns -1 at the end of the current entry, not the archive, so each file
         // gets only its own bytes.
-        while ((num = zipInputStream.read(numArray, 0, this.DATA_BLOCK_SIZE)) != -1)
-          bufferedOutputStream.write(numArray, 0, num);
+        while ((bytesRead = zipInputStream.read(buffer, 0, this.DATA_BLOCK_SIZE)) != -1)
+          bufferedOutputStream.write(buffer, 0, bytesRead);
         bufferedOutputStream.flush();
         bufferedOutputStream.close();
       }
@@ -164,10 +166,10 @@ public class jkunzip
     // Builds every folder but the last segment: "a/b/c.txt" gives "a/b/". Splitting on "/" only,
     // names using backslashes get no folders.
     java.util.StringTokenizer stringTokenizer = new java.util.StringTokenizer(entryName, "/");
-    int num = stringTokenizer.countTokens() - 1;
+    int folderCount = stringTokenizer.countTokens() - 1;
     StringBuffer stringBuffer = new StringBuffer();
-    for (int index = 0; index < num; ++index)
-      stringBuffer.append(new StringBuffer().append(stringTokenizer.nextToken()).append("/").ToString());
+    for (int index = 0; index < folderCount; ++index)
+      stringBuffer.append(stringTokenizer.nextToken() + "/");
     new File(stringBuffer.ToString()).mkdirs();
   }
 

@@ -35,16 +35,6 @@ namespace java.lang
       return this;
     }
 
-    public StringBuffer append(object o)
-    {
-      return this.append(o == null ? null : o.ToString());
-    }
-
-    public StringBuffer append(long l)
-    {
-      return this.append(l.ToString(CultureInfo.InvariantCulture));
-    }
-
     public override string ToString()
     {
       return this.text.ToString();
