@@ -1,7 +1,6 @@
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using java.io;
-using java.lang;
 
 public class ReadFile
 {
