@@ -28,7 +28,7 @@ public class ZipReader
       string name = nextEntry.getName();
       File file = new File(targetDir + File.separator + name);
       // Entries whose canonical path falls outside targetDir are skipped, including names with "..".
-      if (!ZipReader.isInsideWorkingDirectory(file, targetDir))
+      if (!ZipReader.isInsideDirectory(file, targetDir))
       {
         ZipReader.zip.closeEntry();
         continue;
@@ -54,7 +54,7 @@ public class ZipReader
     zipFile.close();
   }
 
-  private static bool isInsideWorkingDirectory(File file, string targetDir)
+  private static bool isInsideDirectory(File file, string targetDir)
   {
     string basePath = new File(targetDir).getCanonicalPath();
     // The trailing separator stops a sibling such as "/work2" from passing as inside "/work".
